@@ -6,6 +6,7 @@ public class Admob : MonoBehaviour {
         string appId = "YOUR_ADMOB_APP_ID";
         // Runs once when this object starts, before any banner is requested.
         GoogleMobileAds.Api.MobileAds.Initialize(appId);
+        ShowBanner();
     }
 
     void ShowBanner()
