@@ -157,7 +157,7 @@ namespace UnityEngine {
 	public static class PlayerPrefs {
 		static Dictionary<string, float> prefs = new();
 		public static int GetInt(string key) => (int)GetFloat(key);
-		public static float GetFloat(string key) => prefs.GetValueOrDefault(key);
+		public static float GetFloat(string key, float value = 0) => prefs.GetValueOrDefault(key, value);
 		public static void SetInt(string key, int value) { prefs[key] = value; }
 		public static void SetFloat(string key, float value) { prefs[key] = value; }
 	}

@@ -13,7 +13,9 @@ public class GameTests {
 	[Fact]
 	public void MenuButtonsLoadScenesAndQuit() {
 		Host.Load("Menu");
+		Enemy.score = 5;
 		Assert.StartsWith("Main", Host.Run("press UI loadPlay"));
+		Assert.Equal(0, Enemy.score);
 		Assert.StartsWith("Menu", Host.Run("press UI loadMenu"));
 		Host.Run("press UI quit");
 		Assert.True(Engine.quit);

@@ -47,8 +47,7 @@ public class Enemy : MonoBehaviour {
 			Destroy(destroyFX.gameObject, destroyFX.duration);
 			Destroy(gameObject);
 			Destroy(obj.gameObject);
-			// The score is static, so it carries over between scene loads and is shared by every
-			// enemy.
+			// The score is static, so it is shared by every enemy; loadPlay resets it for a new game.
 			score++;
 			scoreText.GetComponent<Text>().text = "Score: " + score;
 			// Saved on every hit so the game-over scene can read the latest total.

@@ -7,6 +7,7 @@ public class Functions : MonoBehaviour {
 
 	public virtual void loadPlay() {
 		// Scenes are loaded by name, so these names must match the scenes in the build settings.
+		Enemy.score = 0;
 		Application.LoadLevel("Main");
 	}
 

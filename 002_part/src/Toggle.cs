@@ -8,7 +8,9 @@ public class Toggle : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		PlayerPrefs.GetFloat ("music");
+		volume = PlayerPrefs.GetFloat ("music", 1);
+		isMute = volume == 0;
+		AudioListener.volume = volume;
 	}
 
 	public void MuteToggle()
