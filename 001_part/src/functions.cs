@@ -6,8 +6,8 @@ public class Functions : MonoBehaviour {
     public int score;
 
 	public virtual void loadPlay() {
-		// Scenes are loaded by name, so these names must match the scenes in the build settings.
 		Enemy.score = 0;
+		// Scenes are loaded by name, so these names must match the scenes in the build settings.
 		Application.LoadLevel("Main");
 	}
 
