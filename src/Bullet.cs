@@ -22,6 +22,4 @@ public class Bullet : MonoBehaviour {
 		}
 
 	}
-
-	public virtual void Main() { }
 }

@@ -54,6 +54,4 @@ public class Enemy : MonoBehaviour {
 			PlayerPrefs.SetInt("FinalScore", score);
 		}
 	}
-
-	public virtual void Main() { }
 }

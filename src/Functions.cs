@@ -18,6 +18,4 @@ public class Functions : MonoBehaviour {
 	public virtual void quit() {
 		Application.Quit();
 	}
-
-	public virtual void Main() { }
 }

@@ -21,6 +21,4 @@ public class Spawn : MonoBehaviour {
 		Vector2 pozycja = new Vector2(poz, transform.position.y);
 		Instantiate(enemy, pozycja, Quaternion.identity);
 	}
-
-	public virtual void Main() { }
 }

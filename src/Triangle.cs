@@ -53,6 +53,4 @@ public class Triangle : MonoBehaviour {
 		}
 
 	}
-
-	public virtual void Main() { }
 }
