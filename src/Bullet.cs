@@ -8,7 +8,7 @@ public class Bullet : MonoBehaviour {
 	public virtual void Start() {
 		// The knife flies straight up at the given speed; the random rotation only changes how it
 		// looks.
-		Rigidbody2D rbody = ((Rigidbody2D)(GetComponent("Rigidbody2D")));
+		Rigidbody2D rbody = (Rigidbody2D)GetComponent("Rigidbody2D");
 		Vector2 velocity = rbody.velocity;
 		velocity.y = speed;
 		rbody.velocity = velocity;

@@ -14,11 +14,11 @@ public class Enemy : MonoBehaviour {
 	public ParticleSystem DestructionEffect;
 
 	public virtual void Start() {
-		Rigidbody2D rbody = ((Rigidbody2D)(GetComponent("Rigidbody2D")));
+		Rigidbody2D rbody = (Rigidbody2D)GetComponent("Rigidbody2D");
 		Vector2 velocity = rbody.velocity;
 		velocity.y = speed;
 		rbody.velocity = velocity;
-		rbody.angularVelocity = (float) UnityEngine.Random.Range(-100, 100);
+		rbody.angularVelocity = UnityEngine.Random.Range(-100, 100);
 		scoreText = GameObject.Find("Score");
 		scoreText.GetComponent<Text>().text = "" + score;
 	}

@@ -12,7 +12,7 @@ public class Spawn : MonoBehaviour {
 	}
 
 	public virtual void addEnemy() {
-		Renderer renderer = ((Renderer)(GetComponent("Renderer")));
+		Renderer renderer = (Renderer)GetComponent("Renderer");
 		// Spawn points cover the renderer's full width; for example, x 0 and width 4 gives a range
 		// of -2 to 2.
 		float minX = transform.position.x - renderer.bounds.size.x / 2;
