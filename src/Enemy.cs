@@ -35,8 +35,8 @@ public class Enemy : MonoBehaviour {
 	/// count.
 	/// </summary>
 	public virtual void OnTriggerEnter2D(Collider2D obj) {
-		string tag = obj.gameObject.name;
-		if (tag == "knife(Clone)") {
+		string hitName = obj.gameObject.name;
+		if (hitName == "knife(Clone)") {
 			ParticleSystem destroyFX = Instantiate(DestructionEffect) as ParticleSystem;
 			destroyFX.transform.position = transform.position;
 			destroyFX.loop = false;
